@@ -11,7 +11,7 @@ using System.Drawing.Imaging;
 public class Ball : Sprite {
     public const int SA_ADDEGGLEFT0 = 5;
     public const int SA_ADDEGGLEFT1 = 6;
-    public static ImageAttributes ia;
+    public static ImageAttributes ia = new ImageAttributes();
     private long time;
     public bool newRunner, newRunner2;
     public bool spin, played, gutterplayed, gutter, hit, reset, delay, delay2;
@@ -59,8 +59,7 @@ public class Ball : Sprite {
     }
 
     /// <summary>
-    /// ia must already hold an ImageAttributes when this runs. The colour key makes pure white
-    /// pixels transparent.
+    /// The colour key makes pure white pixels transparent.
     /// </summary>
     public static void initResources() {
         Assembly ass = Assembly.GetExecutingAssembly();

@@ -12,8 +12,8 @@ using System.Drawing.Imaging;
 public class Devil : Sprite {
     public const int SA_ADDMONEYBAG = 9;
   public static Image[] image;
-  public static ImageAttributes ia;
-    public static Random Random;
+  public static ImageAttributes ia = new ImageAttributes();
+    public static Random Random = new Random();
     public static Image devil, devil2;
     public static bool dev1, dev2, dev3, dev4, done;
     internal long devtime1, devtime2, devtime3;

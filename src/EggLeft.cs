@@ -15,9 +15,9 @@ public class EggLeft :Sprite
 	/// </summary>
 	public const int SA_ADDMONEYBAG = 9;
 	/// <summary>
-	/// Never assigned here, so it holds null when initResources reaches SetColorKey.
+	/// Holds the colour key that initResources sets.
 	/// </summary>
-	public static ImageAttributes ia;
+	public static ImageAttributes ia = new ImageAttributes();
 	public static Image[] image;
 	public static bool newLevel;
 	public static Point stop;

@@ -21,7 +21,7 @@ public class GameCanvas : Form
 
         public const string readyString = "Get Ready!";
 
-	public static Random Random;
+	public static Random Random = new Random();
 
 	public static bool sound;
 
@@ -168,10 +168,12 @@ public class GameCanvas : Form
 		// This happens before Start, so the game-over screen compares against the stored best
 		// score. It stays -1 when no file exists.
 		readHighScore();
+		// The form is shown and painted first, so the splash that Run draws stays on top.
+                this.Show();
+		Application.DoEvents();
 		// Starts the animation thread; every drawing after this happens off the UI thread through
 		// g and offGrfx.
 		Start();
-                this.Show();
 	}
 	
 	/// <summary>
@@ -675,6 +677,8 @@ public class GameCanvas : Form
 	
 	protected override void OnClosing(CancelEventArgs cancelg) 
 	{
+		// Application.Exit raises Closing again on this form; only the first pass goes on.
+		if (!running) return;
 		stop();
 		running = false;
 		Application.Exit();

@@ -34,6 +34,21 @@ public class Sprite{
     
     protected internal bool hidden;
 
+  public Sprite(Control comp, Image[] img, int frame, int frameInc, int frameDelay, Point pos, Point vel, int z, int boundsAction)
+  {
+    component = comp;
+    image = img;
+    this.frame = frame;
+    this.frameInc = frameInc;
+    this.frameDelay = frameDelay;
+    frameTrigger = frameDelay;
+    setPosition(new Rectangle(pos, img[frame].Size));
+    velocity = vel;
+    zOrder = z;
+    bounds = new Rectangle(new Point(0, 0), comp.Size);
+    this.boundsAction = boundsAction;
+  }
+
   public virtual Image[] Image
   {
     get{
