@@ -22,7 +22,8 @@ public class Ball : Sprite {
     public static Image[] image;
     public static int startPoint, size;
     public Point curve;
-    public static Point sendLeft, sendRight, gutterLeft, gutterRight, stop, ballpos;
+    public static Point sendLeft = new Point(-6, -4), sendRight = new Point(6, -4), gutterLeft = new Point(-2, -6),
+        gutterRight = new Point(2, -6), stop, ballpos = new Point(100, 220);
     internal Pin[] pins;
     internal Devil devil;
 

@@ -15,8 +15,9 @@ public class BowlVector : SpriteVector{
     private Pin[] pins;
     public static bool hit, gutter, collide, devilhit;
     public static int throwNumber, theScore;
-    public static Point upleft, upright, stop, out_Renamed;
-    public static Point egg0, egg1, egg2, egg3, egg4, egg5, egg6, egg7, egg8, egg9;
+    public static Point upleft = new Point(-4, -6), upright = new Point(4, -6), stop, out_Renamed = new Point(-100, -100);
+    public static Point egg0 = GameCanvas.p0, egg1 = GameCanvas.p1, egg2 = GameCanvas.p2, egg3 = GameCanvas.p3, egg4 = GameCanvas.p4,
+        egg5 = GameCanvas.p5, egg6 = GameCanvas.p6, egg7 = GameCanvas.p7, egg8 = GameCanvas.p8, egg9 = GameCanvas.p9;
     internal EggLeft eggLeft0;
     internal EggRight eggRight1;
     internal EggLeft eggLeft2;

@@ -19,7 +19,7 @@ public class Devil : Sprite {
     internal long devtime1, devtime2, devtime3;
     internal int t1, t2, t3, t4, devX, devY;
     internal bool run = true;
-    public static Point left, right, stop;
+    public static Point left = new Point(-5, 0), right = new Point(5, 0), stop;
 
 
     /// <summary>

@@ -73,9 +73,10 @@ public class GameCanvas : Form
 	private SolidBrush blackBrush = new SolidBrush(Color.Black);
 	//direction objects
 	public static Point stop_Renamed_Field;
-	public static Point ballVel;
+	public static Point ballVel = new Point(0, -6);
 	//pin scattering coordinates 
-	public static Point p0, p1, p2, p3, p4, p5, p6, p7, p8, p9;
+	public static Point p0 = new Point(84, 32), p1 = new Point(94, 42), p2 = new Point(104, 52), p3 = new Point(114, 62),
+		p4 = new Point(124, 52), p5 = new Point(134, 42), p6 = new Point(144, 32), p7 = new Point(104, 32), p8 = new Point(114, 42), p9 = new Point(124, 32);
 	private Pin[] pins;
 
 	public static int score;
@@ -107,10 +108,10 @@ public class GameCanvas : Form
 
 	public static int frameNumber;
 
-	public static string strikeString;
-	public static string spareString;
-	public static string soundOn;
-	public static string soundOff;
+	public static string strikeString = "Strike!";
+	public static string spareString = "Spare!";
+	public static string soundOn = "Sound On";
+	public static string soundOff = "Sound Off";
 
 	internal string frameString;
 	internal string gameoverString;
