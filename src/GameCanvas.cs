@@ -300,7 +300,8 @@ public class GameCanvas : Form
 
 	public virtual void resetScore()
 	{
-		// Clears only the visible strip. The frameScores arrays are not touched.
+		// Clears the throws with the visible strip, so a new game's totals follow its own throws.
+		Array.Clear(frameScores, 0, frameScores.Length);
 		for (int i = 0; i < 10; i++ )
 			{
 			for (int j = 0; j < 2; j++)

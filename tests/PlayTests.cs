@@ -126,4 +126,24 @@ public class PlayTests
 			Environment.CurrentDirectory = old;
 		}
 	}
+
+	[Fact]
+	public void ANewGameScoresOnlyItsOwnThrows()
+	{
+		Lane lane = new Lane();
+		lane.Knock(3);
+		lane.Knock(7);
+		// The restart after Game Over, then the rack and frame 1 of the new game.
+		Lane.Canvas.resetScore();
+		lane.Rack();
+		BowlVector.throwNumber = 0;
+		lane.Knock(10);
+		Assert.Equal("10", Lane.Canvas.frameTotal[0].Text);
+		lane.Rack();
+		BowlVector.throwNumber = 0;
+		GameCanvas.frameNumber = 2;
+		lane.Knock(3);
+		lane.Knock(7);
+		Assert.Equal("17", Lane.Canvas.frameTotal[0].Text);
+	}
 }
