@@ -7,12 +7,12 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // One window for every test: its animation thread is stopped and waited for, so only the tests
-// change the shared static state. A Lane joins the sprites as GameCanvas.newGame does.
+// change the shared static state. A Lane is the lane that GameCanvas.newGame joins.
 public class Lane
 {
 	public static readonly GameCanvas Canvas = StoppedCanvas();
 
-	public Pin[] pins = new Pin[10];
+	public Pin[] pins;
 	public BlueDot bd;
 	public Devil devil;
 	public Ball ball;
@@ -21,28 +21,25 @@ public class Lane
 	static GameCanvas StoppedCanvas()
 	{
 		GameCanvas c = new GameCanvas();
-		Thread t = (Thread)typeof(GameCanvas).GetField("animate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
+		Thread t = Field<Thread>("animate", c);
 		c.stop();
 		t.Join();
 		return c;
 	}
 
+	static T Field<T>(string name, GameCanvas c = null)
+	{
+		return (T)typeof(GameCanvas).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c ?? Canvas);
+	}
+
 	public Lane()
 	{
-		Point[] p = { GameCanvas.p0, GameCanvas.p1, GameCanvas.p2, GameCanvas.p3, GameCanvas.p4,
-			GameCanvas.p5, GameCanvas.p6, GameCanvas.p7, GameCanvas.p8, GameCanvas.p9 };
-		int[] z = { 27, 28, 29, 30, 29, 28, 27, 25, 26, 25 };
-		for (int i = 0; i < 10; i++)
-			pins[i] = new Pin(Canvas, p[i], z[i]);
-		bd = new BlueDot(Canvas);
-		bv = new BowlVector(new Background(Canvas), Canvas, pins, bd);
-		devil = new Devil(Canvas);
-		bv.add(devil);
-		for (int i = 0; i < 10; i++)
-			bv.add(pins[i]);
-		bv.add(bd);
-		ball = new Ball(Canvas, bd, pins, bv, devil);
-		bv.add(ball);
+		Canvas.newGame();
+		pins = Field<Pin[]>("pins");
+		bd = Field<BlueDot>("bd");
+		devil = Field<Devil>("devil");
+		ball = Field<Ball>("ball");
+		bv = Field<BowlVector>("bowlVector");
 
 		BowlVector.collide = BowlVector.gutter = BowlVector.hit = BowlVector.devilhit = false;
 		Ball.sendtogutter = false;
@@ -53,7 +50,7 @@ public class Lane
 		Array.Clear(Canvas.frameScores, 0, Canvas.frameScores.Length);
 	}
 
-	// Releases the ball as a key press does, from x on the dot's line.
+	// Releases the ball as a key press does, from (x, y).
 	public void Throw(int x, int y, Point velocity)
 	{
 		Ball.rolling = true;
