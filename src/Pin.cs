@@ -18,11 +18,11 @@ public class Pin : Sprite {
     private int hop;
 
     /// <summary>
-    /// The literal 4 is BA_NONE, so a knocked pin stays where BowlVector parks it. The pin's number
-    /// is its rack spot, which is its index in GameCanvas's pins.
+    /// BA_NONE keeps a knocked pin where BowlVector parks it. The pin's number is its rack spot,
+    /// which is its index in GameCanvas's pins.
     /// </summary>
     public Pin(Control comp, Point pos, int z)
-        : base(comp, image, 0, 1, 0, pos, new Point(0, 0), z, 4) {
+        : base(comp, image, 0, 1, 0, pos, new Point(0, 0), z, BA_NONE) {
         pinNumber = Array.IndexOf(new Point[] { GameCanvas.p0, GameCanvas.p1, GameCanvas.p2, GameCanvas.p3,
             GameCanvas.p4, GameCanvas.p5, GameCanvas.p6, GameCanvas.p7, GameCanvas.p8, GameCanvas.p9 }, pos);
     }

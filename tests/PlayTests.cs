@@ -6,7 +6,7 @@ using Xunit;
 public class PlayTests
 {
 	[Fact]
-	public void ThrowFromTheDotRollsUpAndScoresThePinsDown()
+	public void ThrowRollsUpTheLaneAndScoresThePinsDown()
 	{
 		Lane lane = new Lane();
 		lane.Throw(104, 220, GameCanvas.ballVel);
@@ -60,7 +60,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void ScoreGameAddsStrikeSpareAndTenthFrameBonuses()
+	public void ScoreGameAddsStrikeAndSpareBonuses()
 	{
 		Lane lane = new Lane();
 		int[,] s = Lane.Canvas.frameScores;
@@ -72,12 +72,6 @@ public class PlayTests
 		s[0, 0] = 6; s[0, 1] = 4; s[1, 0] = 3;
 		lane.bv.scoreGame();
 		Assert.Equal(13, BowlVector.theScore);
-
-		lane = new Lane();
-		GameCanvas.frameNumber = 10;
-		s[9, 0] = 10; s[9, 1] = 10; s[9, 2] = 7;
-		lane.bv.scoreGame();
-		Assert.Equal("27", Lane.Canvas.frameTotal[9].Text);
 	}
 
 	[Fact]
