@@ -205,8 +205,8 @@ public class Sprite{
           Velocity = newV;
       }else if ( boundsAction == BA_DIE ){
         // Returns before setPosition, so a killed sprite keeps its last position.
-        if ( (newXY.X + position.Width) < bounds.X || newXY.X > bounds.Width 
-          || (newXY.Y + position.Height) < bounds.Y || newXY.Y > bounds.Height ){
+        if ( (newXY.X + position.Width) < bounds.X || newXY.X > bounds.X + bounds.Width 
+          || (newXY.Y + position.Height) < bounds.Y || newXY.Y > bounds.Y + bounds.Height ){
           action.Set(SA_KILL, true);
           return action;
         }

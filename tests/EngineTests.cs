@@ -19,14 +19,15 @@ public class EngineTests
 	}
 
 	[Theory]
-	[InlineData(Sprite.BA_WRAP, 95, -20, 10, false)]
-	[InlineData(Sprite.BA_BOUNCE, 85, 80, -10, false)]
-	[InlineData(Sprite.BA_DIE, 95, 95, 10, true)]
-	[InlineData(Sprite.BA_STOP, 85, 80, 0, false)]
+	[InlineData(Sprite.BA_WRAP, 195, 80, 10, false)]
+	[InlineData(Sprite.BA_BOUNCE, 185, 180, -10, false)]
+	[InlineData(Sprite.BA_DIE, 195, 195, 10, true)]
+	[InlineData(Sprite.BA_DIE, 150, 160, 10, false)]
+	[InlineData(Sprite.BA_STOP, 185, 180, 0, false)]
 	public void UpdateAppliesTheBoundsAction(int boundsAction, int x, int newX, int newVelocityX, bool killed)
 	{
 		Sprite s = new Sprite(Lane.Canvas, Ball.image, 0, 1, 0, new Point(x, 50), new Point(10, 0), 0, boundsAction);
-		s.Bounds = new Rectangle(0, 0, 100, 100);
+		s.Bounds = new Rectangle(100, 0, 100, 100);
 		BitArray action = s.update();
 		Assert.Equal(killed, action.Get(Sprite.SA_KILL));
 		Assert.Equal(new Point(newX, 50), s.getPosition().Location);
