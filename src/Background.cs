@@ -21,6 +21,6 @@ public class Background{
     /// the control.
     /// </summary>
     public virtual void draw(Graphics g){
-        g.FillRectangle(new SolidBrush(Color.Yellow), 0, 0, size.Width, size.Height);
+        g.FillRectangle(Brushes.Yellow, 0, 0, size.Width, size.Height);
     }
 }
