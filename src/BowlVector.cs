@@ -97,7 +97,7 @@ public class BowlVector : SpriteVector{
             GameCanvas.newLevel = true;
          }else if (component.frameScores[9,0] == 10 && totalPins < 10 && throwNumber == 2 && GameCanvas.frameNumber == 10){
             component.frameScores[GameCanvas.frameNumber-1,1] = totalPins;
-            ((GameCanvas)component).frames[GameCanvas.frameNumber-1,1].Text = ""+totalPins;
+            component.setText(component.frames[GameCanvas.frameNumber-1,1], ""+totalPins);
             scoreGame();
             GameCanvas.strikebonus = true;
             GameCanvas.newLevel = true;
@@ -111,18 +111,18 @@ public class BowlVector : SpriteVector{
             GameCanvas.newLevel = true;
          }else if (throwNumber == 3){
             component.frameScores[GameCanvas.frameNumber-1,2] = totalPins;
-            ((GameCanvas)component).frames[GameCanvas.frameNumber-1,2].Text = ""+totalPins;
+            component.setText(component.frames[GameCanvas.frameNumber-1,2], ""+totalPins);
             scoreGame();
             GameCanvas.newLevel = true;
          }else if (throwNumber == 2){
             totalPins -= component.frameScores[GameCanvas.frameNumber-1,0];
             component.frameScores[GameCanvas.frameNumber-1,1] = totalPins;
-            ((GameCanvas)component).frames[GameCanvas.frameNumber-1,1].Text = ""+totalPins;
+            component.setText(component.frames[GameCanvas.frameNumber-1,1], ""+totalPins);
             scoreGame();
             GameCanvas.newLevel = true;
          }else{
             component.frameScores[GameCanvas.frameNumber-1, throwNumber-1] = totalPins;
-            ((GameCanvas)component).frames[GameCanvas.frameNumber-1, throwNumber-1].Text = ""+totalPins;
+            component.setText(component.frames[GameCanvas.frameNumber-1, throwNumber-1], ""+totalPins);
          }
      }
      
@@ -157,7 +157,7 @@ public class BowlVector : SpriteVector{
            }else{
               theScore += current_frame_score;
            }
-           ((GameCanvas)component).frameTotal[i].Text = ""+theScore;
+           component.setText(component.frameTotal[i], ""+theScore);
         }
      }
      

@@ -298,6 +298,16 @@ public class GameCanvas : Form
 	
 	}
 
+	// The score labels belong to the window's thread, so a change from the animation thread is
+	// handed to it.
+	internal void setText(Label label, string text)
+	{
+		if (label.InvokeRequired)
+			label.BeginInvoke(new MethodInvoker(delegate { label.Text = text; }));
+		else
+			label.Text = text;
+	}
+
 	public virtual void resetScore()
 	{
 		// Clears the throws with the visible strip, so a new game's totals follow its own throws.
@@ -414,7 +424,7 @@ public class GameCanvas : Form
 					// the same frame.
 					if (frameNumber == 10 && BowlVector.throwNumber < 3)
 						strikebonus = true;
-					frames[frameNumber-1, BowlVector.throwNumber-1].Text = "X";
+					setText(frames[frameNumber-1, BowlVector.throwNumber-1], "X");
 					// mytime1 is when the pins reset and mytime2 is when play resumes, in ms from
 					// time. A strike or spare shortens both by a second.
 					mytime1 = 2000;
@@ -426,7 +436,7 @@ public class GameCanvas : Form
 						strikebonus = true;
 					mytime1 = 2000;
 					mytime2 = 4000;
-					frames[frameNumber-1, BowlVector.throwNumber-1].Text = "/";
+					setText(frames[frameNumber-1, BowlVector.throwNumber-1], "/");
 					}
 				else
 					{

@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 public class PlayTests
@@ -100,6 +102,18 @@ public class PlayTests
 		lane.Rack();
 		lane.Knock(9);
 		Assert.Equal("25", Lane.Canvas.frameTotal[9].Text);
+
+		// A roll ends on the animation thread, which hands the label changes to the window's.
+		lane = new Lane();
+		Exception error = null;
+		Thread animate = new Thread(() => { try { lane.Knock(3); } catch (Exception e) { error = e; } });
+		Control.CheckForIllegalCrossThreadCalls = true;
+		animate.Start();
+		animate.Join();
+		Control.CheckForIllegalCrossThreadCalls = false;
+		Application.DoEvents();
+		Assert.Null(error);
+		Assert.Equal("3", Lane.Canvas.frames[0, 0].Text);
 	}
 
 	[Fact]
