@@ -209,11 +209,11 @@ public class GameCanvas : Form
 		FileStream fin;
 		try
 		{
-		   // Relative path, so the file lives in whatever the working directory is. A missing file
-		   // leaves highScore at -1.
+		   // Relative path, so the file lives in whatever the working directory is. A missing or
+		   // unreadable file leaves highScore at -1.
 		   fin = new FileStream(".eggbowl", FileMode.Open, FileAccess.Read);
 		} 
-		catch (FileNotFoundException e1)
+		catch (Exception e1)
 		{
 			return;
 		}
@@ -260,7 +260,7 @@ public class GameCanvas : Form
 		   // so the value is simply overwritten.
 		   fout = new FileStream(".eggbowl", FileMode.OpenOrCreate , FileAccess.Write);
 		}
-		catch (FileNotFoundException e1)
+		catch (Exception e1)
 		{
 			return;
 		}

@@ -128,6 +128,12 @@ public class PlayTests
 			File.Delete(".eggbowl");
 			Lane.Canvas.writeHighScore();
 			Assert.Equal(187, BitConverter.ToInt32(File.ReadAllBytes(".eggbowl"), 0));
+
+			// A .eggbowl that cannot be opened leaves the game running.
+			File.Delete(".eggbowl");
+			Directory.CreateDirectory(".eggbowl");
+			Lane.Canvas.writeHighScore();
+			Lane.Canvas.readHighScore();
 		}
 		finally
 		{
