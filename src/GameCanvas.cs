@@ -235,6 +235,7 @@ public class GameCanvas : Form
 		   }
 		   catch (Exception e3)
 		   {
+			   ois.Close();
 			   return;
 		   }
 		} 
@@ -559,7 +560,7 @@ public class GameCanvas : Form
 			g.DrawImage(offImage,new Rectangle(0,33,240,260),new Rectangle(0,0,240,260),GraphicsUnit.Pixel);
 			
 			//delays animation to keep sync
-			Thread.Sleep((int)Math.Abs(next + 71 - Environment.TickCount));
+			Thread.Sleep((int)Math.Max(0, next + 71 - Environment.TickCount));
 			next = Environment.TickCount;
 			}
 	}
