@@ -15,7 +15,7 @@ public class BowlVector : SpriteVector{
     private Pin[] pins;
     public static bool hit, gutter, collide, devilhit;
     public static int throwNumber, theScore;
-    public static Point upleft = new Point(-4, -6), upright = new Point(4, -6), stop, out_Renamed = new Point(-100, -100);
+    public static Point upleft = new Point(-4, -6), upright = new Point(4, -6), stop, offLane = new Point(-100, -100);
     public static Point egg0 = GameCanvas.p0, egg1 = GameCanvas.p1, egg2 = GameCanvas.p2, egg3 = GameCanvas.p3, egg4 = GameCanvas.p4,
         egg5 = GameCanvas.p5, egg6 = GameCanvas.p6, egg7 = GameCanvas.p7, egg8 = GameCanvas.p8, egg9 = GameCanvas.p9;
     internal EggLeft eggLeft0;
@@ -184,13 +184,13 @@ public class BowlVector : SpriteVector{
               if(!hit && GameCanvas.sound)
                  GameCanvas.hitSnd.Play();
             p1 = (Pin)s0;
-            // Each struck pin is hidden, moved to out_Renamed, and launches its egg. Even pins use
+            // Each struck pin is hidden, moved to offLane, and launches its egg. Even pins use
             // left eggs, odd pins right eggs. Some pins also topple neighbours: 1 takes 0; 3 takes
             // 2, 1 and 0; 4 takes 5 and 6.
             switch(p1.pinNumber){
               case 0:
               pins[0].hide();
-             pins[0].setPosition(out_Renamed);
+             pins[0].setPosition(offLane);
             eggLeft0.setPosition(egg0);
             eggLeft0.Velocity = upleft;
             eggLeft0.show();
@@ -198,7 +198,7 @@ public class BowlVector : SpriteVector{
               break;
               case 1:
               pins[1].hide();
-             pins[1].setPosition(out_Renamed);
+             pins[1].setPosition(offLane);
            eggRight1.setPosition(egg1);
             eggRight1.Velocity = upright;
             eggRight1.show();
@@ -206,7 +206,7 @@ public class BowlVector : SpriteVector{
               // Skips a neighbour that is jumping or already down, so its egg is not relaunched.
               if(!pins[0].isJumping && !pins[0].hidden){
                  pins[0].hide();
-             pins[0].setPosition(out_Renamed);
+             pins[0].setPosition(offLane);
             eggLeft0.setPosition(egg0);
             eggLeft0.Velocity = upleft;
             eggLeft0.show();
@@ -214,7 +214,7 @@ public class BowlVector : SpriteVector{
               break;
               case 2:
               pins[2].hide();
-             pins[2].setPosition(out_Renamed);
+             pins[2].setPosition(offLane);
             eggLeft2.setPosition(egg2);
             eggLeft2.Velocity = upleft;
             eggLeft2.show();
@@ -222,28 +222,28 @@ public class BowlVector : SpriteVector{
               break;
               case 3:
               pins[3].hide();
-             pins[3].setPosition(out_Renamed);
+             pins[3].setPosition(offLane);
            eggRight3.setPosition(egg3);
             eggRight3.Velocity = upright;
             eggRight3.show();
               hit = true;
               if(!pins[2].isJumping && !pins[2].hidden){
                  pins[2].hide();
-             pins[2].setPosition(out_Renamed);
+             pins[2].setPosition(offLane);
             eggLeft2.setPosition(egg2);
             eggLeft2.Velocity = upleft;
             eggLeft2.show();
               }
               if(!pins[1].isJumping && !pins[1].hidden){
                  pins[1].hide();
-             pins[1].setPosition(out_Renamed);
+             pins[1].setPosition(offLane);
             eggRight1.setPosition(egg1);
             eggRight1.Velocity = upright;
             eggRight1.show();
               }
               if(!pins[0].isJumping && !pins[0].hidden){
                  pins[0].hide();
-             pins[0].setPosition(out_Renamed);
+             pins[0].setPosition(offLane);
             eggLeft0.setPosition(egg0);
             eggLeft0.Velocity = upleft;
             eggLeft0.show();
@@ -251,21 +251,21 @@ public class BowlVector : SpriteVector{
               break;
               case 4:
               pins[4].hide();
-             pins[4].setPosition(out_Renamed);
+             pins[4].setPosition(offLane);
             eggLeft4.setPosition(egg4);
             eggLeft4.Velocity = upleft;
             eggLeft4.show();
               hit = true;
               if(!pins[5].isJumping && !pins[5].hidden){
                  pins[5].hide();
-             pins[5].setPosition(out_Renamed);
+             pins[5].setPosition(offLane);
            eggRight5.setPosition(egg5);
             eggRight5.Velocity = upright;
             eggRight5.show();
               }
               if(!pins[6].isJumping && !pins[6].hidden){
                  pins[6].hide();
-             pins[6].setPosition(out_Renamed);
+             pins[6].setPosition(offLane);
             eggLeft6.setPosition(egg6);
             eggLeft6.Velocity = upleft;
             eggLeft6.show();
@@ -273,7 +273,7 @@ public class BowlVector : SpriteVector{
               break;
               case 5:
               pins[5].hide();
-             pins[5].setPosition(out_Renamed);
+             pins[5].setPosition(offLane);
            eggRight5.setPosition(egg5);
             eggRight5.Velocity = upright;
             eggRight5.show();
@@ -281,7 +281,7 @@ public class BowlVector : SpriteVector{
               break;
               case 6:
               pins[6].hide();
-             pins[6].setPosition(out_Renamed);
+             pins[6].setPosition(offLane);
             eggLeft6.setPosition(egg6);
             eggLeft6.Velocity = upleft;
             eggLeft6.show();
@@ -289,7 +289,7 @@ public class BowlVector : SpriteVector{
               break;
               case 7:
               pins[7].hide();
-             pins[7].setPosition(out_Renamed);
+             pins[7].setPosition(offLane);
            eggRight7.setPosition(egg7);
             eggRight7.Velocity = upright;
             eggRight7.show();
@@ -297,7 +297,7 @@ public class BowlVector : SpriteVector{
               break;
               case 8:
               pins[8].hide();
-             pins[8].setPosition(out_Renamed);
+             pins[8].setPosition(offLane);
             eggLeft8.setPosition(egg8);
             eggLeft8.Velocity = upleft;
             eggLeft8.show();
@@ -305,7 +305,7 @@ public class BowlVector : SpriteVector{
               break;
               case 9:
               pins[9].hide();
-             pins[9].setPosition(out_Renamed);
+             pins[9].setPosition(offLane);
            eggRight9.setPosition(egg9);
             eggRight9.Velocity = upright;
             eggRight9.show();

@@ -72,7 +72,7 @@ public class GameCanvas : Form
 	private Font f3;
 	private SolidBrush blackBrush = new SolidBrush(Color.Black);
 	//direction objects
-	public static Point stop_Renamed_Field;
+	public static Point stop;
 	public static Point ballVel = new Point(0, -6);
 	//pin scattering coordinates 
 	public static Point p0 = new Point(84, 32), p1 = new Point(94, 42), p2 = new Point(104, 52), p3 = new Point(114, 62),
@@ -194,7 +194,7 @@ public class GameCanvas : Form
 	/// Clearing animate ends Run at its next loop check, since that loop runs only while the
 	/// current thread equals animate.
 	/// </summary>
-	public virtual void stop()
+	public virtual void Stop()
 	{
 		if  (animate != null)
 			animate = null;
@@ -472,7 +472,7 @@ public class GameCanvas : Form
 					pins[9].setPosition(p9);
 					for (int i = 0; i < 10; i++)
 						{
-						pins[i].Velocity = stop_Renamed_Field;
+						pins[i].Velocity = stop;
 						pins[i].show();
 						}
 					// When a bonus is pending, throwNumber and frameNumber are kept so the next
@@ -565,11 +565,11 @@ public class GameCanvas : Form
 			}
 	}
 
-	protected override void OnKeyDown (KeyEventArgs keyg)
+	protected override void OnKeyDown (KeyEventArgs e)
 	{
 		//check to see if key pressed is the space
 		//if so, wee need to move the ball
-		switch(keyg.KeyData)
+		switch(e.KeyData)
 		{
 			case Keys.Enter:
 			case Keys.Space:
@@ -590,7 +590,7 @@ public class GameCanvas : Form
 					}
 				else if (Ball.rolling == false)
 					{
-					bd.Velocity = stop_Renamed_Field;
+					bd.Velocity = stop;
 					Ball.size = 40;
 					Ball.startPoint = 180;
 					Ball.rolling = true;
@@ -625,31 +625,31 @@ public class GameCanvas : Form
                         case Keys.Home:
 					break;
 		}
-		base.OnKeyDown(keyg);
+		base.OnKeyDown(e);
 	}
 	
-    public void actionPerformed(Object event_sender, EventArgs e)
+    public void actionPerformed(Object sender, EventArgs e)
 	{
 		Focus();
 	}
 	
-	public void mouseClicked(Object event_sender, EventArgs e)
+	public void mouseClicked(Object sender, EventArgs e)
 	{
 	}
 	
-	public void mouseReleased(Object event_sender, MouseEventArgs e)
+	public void mouseReleased(Object sender, MouseEventArgs e)
 	{
 	}
 	
-	public void mousePressed(Object event_sender, MouseEventArgs e)
+	public void mousePressed(Object sender, MouseEventArgs e)
 	{
 	}
 	
-	public void mouseEntered(Object event_sender, EventArgs e)
+	public void mouseEntered(Object sender, EventArgs e)
 	{
 	}
 	
-	public void mouseExited(Object event_sender, EventArgs e)
+	public void mouseExited(Object sender, EventArgs e)
 	{
 	}
 	
@@ -688,18 +688,18 @@ public class GameCanvas : Form
 		bowlVector.add(ball);
 	}
 	
-	protected override void OnClosing(CancelEventArgs cancelg) 
+	protected override void OnClosing(CancelEventArgs e) 
 	{
 		// Application.Exit raises Closing again on this form; only the first pass goes on.
 		if (!running) return;
-		stop();
+		Stop();
 		running = false;
 		Application.Exit();
 	}
 	//general closing of the application by pressing the cancel (x) button
-	protected override void OnClosed(EventArgs eventg)
+	protected override void OnClosed(EventArgs e)
 	{
-		stop();
+		Stop();
 		Application.Exit();
 	}
 	

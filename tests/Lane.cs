@@ -22,7 +22,7 @@ public class Lane
 	{
 		GameCanvas c = new GameCanvas();
 		Thread t = Field<Thread>("animate", c);
-		c.stop();
+		c.Stop();
 		t.Join();
 		return c;
 	}
