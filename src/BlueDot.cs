@@ -15,11 +15,8 @@ public class BlueDot : Sprite {
     public static bool newLevel = false;
     public int dotspeed;
 
-    /// <summary>
-    /// The literal 2 is BA_BOUNCE.
-    /// </summary>
     public BlueDot(Control comp)
-        : base(comp, image, 0, 1, 4, new Point(0, 220), new Point(10, 0), 25, 2) {
+        : base(comp, image, 0, 1, 4, new Point(0, 220), new Point(10, 0), 25, BA_BOUNCE) {
         hide();
     }
 

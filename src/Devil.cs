@@ -23,11 +23,10 @@ public class Devil : Sprite {
 
 
     /// <summary>
-    /// The literal 4 is BA_NONE, so bounds never limit the devil. It leaves through the x check in
-    /// update.
+    /// BA_NONE: bounds never limit the devil. It leaves through the x check in update.
     /// </summary>
     public Devil(Control comp)
-        : base(comp, image, 0, 1, 4, new Point(-50, 50), new Point(0, 0), 35, 4) {
+        : base(comp, image, 0, 1, 4, new Point(-50, 50), new Point(0, 0), 35, BA_NONE) {
         hide();
     }
 
@@ -53,7 +52,7 @@ public class Devil : Sprite {
         // Arms a cycle: appear after t1 (8000 to 15999 ms), then leave after t4, which is t1 plus
         // 3000 to 4999 ms.
         if (dev1) {
-            devtime1 = (DateTime.Now.Ticks - 621355968000000000L) / 10000L;
+            devtime1 = (DateTime.Now.Ticks - 621355968000000000L) / TimeSpan.TicksPerMillisecond;
             t1 = 8000 + (int)(Random.NextDouble() * 8000f);
             t4 = t1 + (3000 + (int)(Random.NextDouble() * 2000f));
             dev1 = false;
@@ -62,8 +61,8 @@ public class Devil : Sprite {
         // Shows the devil and heads it across: leftward if it starts right of x 200, otherwise
         // rightward.
         if (dev2)
-            if ((DateTime.Now.Ticks - 621355968000000000L) / 10000L - devtime1 > t1) {
-                devtime2 = (DateTime.Now.Ticks - 621355968000000000L) / 10000L;
+            if ((DateTime.Now.Ticks - 621355968000000000L) / TimeSpan.TicksPerMillisecond - devtime1 > t1) {
+                devtime2 = (DateTime.Now.Ticks - 621355968000000000L) / TimeSpan.TicksPerMillisecond;
                 t2 = 2000 + (int)(Random.NextDouble() * 1000f);
                 show();
                 if (position.X > 200)
@@ -76,25 +75,25 @@ public class Devil : Sprite {
         // Reverses after t2 (2000 to 2999 ms), then holds the new direction for t3 (1000 to 1999
         // ms).
         if (dev3)
-            if ((DateTime.Now.Ticks - 621355968000000000L) / 10000L - devtime2 > t2) {
+            if ((DateTime.Now.Ticks - 621355968000000000L) / TimeSpan.TicksPerMillisecond - devtime2 > t2) {
                 if (velocity.X > 0)
                     Velocity = left;
                 else
                     Velocity = right;
-                devtime3 = (DateTime.Now.Ticks - 621355968000000000L) / 10000L;
+                devtime3 = (DateTime.Now.Ticks - 621355968000000000L) / TimeSpan.TicksPerMillisecond;
                 t3 = 1000 + (int)(Random.NextDouble() * 1000f);
                 dev3 = false;
                 dev4 = true;
             }
         // Returning to dev3 makes the devil sway back and forth until t4 runs out.
         if (dev4)
-            if ((DateTime.Now.Ticks - 621355968000000000L) / 10000L - devtime3 > t3) {
+            if ((DateTime.Now.Ticks - 621355968000000000L) / TimeSpan.TicksPerMillisecond - devtime3 > t3) {
                 dev4 = false;
                 dev3 = true;
             }
         // After t4 all phases stop. The devil is hidden and re-armed only once it is beyond x 220
         // or x -50; until then it keeps its last velocity.
-        if ((DateTime.Now.Ticks - 621355968000000000L) / 10000L - devtime1 > t4) {
+        if ((DateTime.Now.Ticks - 621355968000000000L) / TimeSpan.TicksPerMillisecond - devtime1 > t4) {
             dev2 = false;
             dev3 = false;
             dev4 = false;

@@ -25,14 +25,14 @@ public class EggRight :Sprite
  /// <summary>
 	/// Class Constructor
 	/// </summary>
-	public EggRight(Control comp): base(comp,image,0,1,0,new Point(70,5),new Point(0,-3),35,3)
+	public EggRight(Control comp): base(comp,image,0,1,0,new Point(70,5),new Point(0,-3),35,BA_DIE)
 	{
 	}
 	
 	/// <summary>
 	/// Class Constructor
 	/// </summary>
-	public EggRight(Control comp, Point pos, Point vel, int z): base(comp,image,0,1,2,pos,vel,z,4)
+	public EggRight(Control comp, Point pos, Point vel, int z): base(comp,image,0,1,2,pos,vel,z,BA_NONE)
 	{
 		// Created hidden with velocity vel; it appears only once other code shows it.
 		hide();

@@ -33,7 +33,7 @@ public class SpriteVector : ArrayList {
           Random r;
           // The seed is milliseconds since the Unix epoch truncated to int, so calls within the
           // same millisecond get the same sequence.
-          r = new Random((int)((DateTime.Now.Ticks - 621355968000000000L) / 10000L));
+          r = new Random((int)((DateTime.Now.Ticks - 621355968000000000L) / TimeSpan.TicksPerMillisecond));
 
           bool keepLooking = false;
           int attempts = 0;
