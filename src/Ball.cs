@@ -63,10 +63,10 @@ public class Ball : Sprite {
     /// The colour key makes pure white pixels transparent.
     /// </summary>
     public static void initResources() {
-        Assembly ass = Assembly.GetExecutingAssembly();
+        Assembly asm = Assembly.GetExecutingAssembly();
         image = new Image[4];
         for (int i = 0; i < 4; i++) {
-            image[i] = new Bitmap(ass.GetManifestResourceStream("blueball" + i + ".gif"));
+            image[i] = new Bitmap(asm.GetManifestResourceStream("blueball" + i + ".gif"));
             ia.SetColorKey(Color.FromArgb(255, 255, 255), Color.FromArgb(255, 255, 255));
         }
     }

@@ -28,7 +28,7 @@ public class BowlVector : SpriteVector{
     internal EggRight eggRight7;
     internal EggLeft eggLeft8;
     internal EggRight eggRight9;
-    internal Pin p1;
+    internal Pin hitPin;
 
   public BowlVector(Background back, GameCanvas comp, Pin[] p, BlueDot bd) : base(back) {
       component = comp;
@@ -183,11 +183,11 @@ public class BowlVector : SpriteVector{
            if(!gutter && s0.GetType().FullName.Equals("Pin") && s1.GetType().FullName.Equals("Ball")){
               if(!hit && GameCanvas.sound)
                  GameCanvas.hitSnd.Play();
-            p1 = (Pin)s0;
+            hitPin = (Pin)s0;
             // Each struck pin is hidden, moved to offLane, and launches its egg. Even pins use
             // left eggs, odd pins right eggs. Some pins also topple neighbours: 1 takes 0; 3 takes
             // 2, 1 and 0; 4 takes 5 and 6.
-            switch(p1.pinNumber){
+            switch(hitPin.pinNumber){
               case 0:
               pins[0].hide();
              pins[0].setPosition(offLane);

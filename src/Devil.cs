@@ -35,10 +35,10 @@ public class Devil : Sprite {
     }
 
     public static void initResources() {
-        Assembly ass = Assembly.GetExecutingAssembly();
+        Assembly asm = Assembly.GetExecutingAssembly();
         image = new Image[6];
         for (int i = 0; i < 6; i++)
-            image[i] = new Bitmap(ass.GetManifestResourceStream("devil" + i + ".gif"));
+            image[i] = new Bitmap(asm.GetManifestResourceStream("devil" + i + ".gif"));
         ia.SetColorKey(Color.FromArgb(254, 254, 254), Color.FromArgb(254, 254, 254));
     }
 

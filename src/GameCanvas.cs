@@ -68,8 +68,8 @@ public class GameCanvas : Form
 	private int soundoffx;
 	private Font scoreFont;
 	private Font readyFont;
-	private Font f;
-	private Font f3;
+	private Font gameoverFont;
+	private Font highscoreFont;
 	private SolidBrush blackBrush = new SolidBrush(Color.Black);
 	//direction objects
 	public static Point stop;
@@ -121,8 +121,8 @@ public class GameCanvas : Form
 	//score panel
 	private ScorePanel scorePanel;
 
-	private int mytime1;
-	private int mytime2;
+	private int resetDelay;
+	private int resumeDelay;
 	private int mytime3;
 	int t;
 	int s1;
@@ -341,11 +341,11 @@ public class GameCanvas : Form
 			SizeF strikeSize = g.MeasureString(strikeString, scoreFont);
 			SizeF spareSize = g.MeasureString(spareString, scoreFont);
 			SizeF pushSize = g.MeasureString(pushbuttonString, readyFont);
-			SizeF highSize = g.MeasureString(highscoreString, f3);
+			SizeF highSize = g.MeasureString(highscoreString, highscoreFont);
 			SizeF soundOnSize = g.MeasureString(soundOn,readyFont);
 			SizeF soundOffSize = g.MeasureString(soundOff,readyFont);
 			SizeF readySize = g.MeasureString(readyString, readyFont);
-			SizeF goSize = g.MeasureString(gameoverString, f);
+			SizeF goSize = g.MeasureString(gameoverString, gameoverFont);
 			// Centres each message in the form width. Example: width 248 and a 100-pixel string
 			// give x = 74.
 			strikex = (Size.Width - (int)strikeSize.Width)/2;
@@ -426,23 +426,23 @@ public class GameCanvas : Form
 					if (frameNumber == 10 && BowlVector.throwNumber < 3)
 						strikebonus = true;
 					setText(frames[frameNumber-1, BowlVector.throwNumber-1], "X");
-					// mytime1 is when the pins reset and mytime2 is when play resumes, in ms from
-					// time. A strike or spare shortens both by a second.
-					mytime1 = 2000;
-					mytime2 = 4000;
+					// resetDelay is when the pins reset and resumeDelay is when play resumes, in ms
+					// from time. A strike or spare shortens both by a second.
+					resetDelay = 2000;
+					resumeDelay = 4000;
 					}
 				else if (spare == true)
 					{
 					if (frameNumber == 10)
 						strikebonus = true;
-					mytime1 = 2000;
-					mytime2 = 4000;
+					resetDelay = 2000;
+					resumeDelay = 4000;
 					setText(frames[frameNumber-1, BowlVector.throwNumber-1], "/");
 					}
 				else
 					{
-					mytime1 = 3000;
-					mytime2 = 5000;
+					resetDelay = 3000;
+					resumeDelay = 5000;
 					};
 				}
 
@@ -453,12 +453,12 @@ public class GameCanvas : Form
 				else if (spare == true)
 					offGrfx.DrawString(spareString,scoreFont,blackBrush,sparex,160);
 				if (playYeah)
-					if (((DateTime.Now.Ticks - 621355968000000000) / TimeSpan.TicksPerMillisecond - time) > mytime1-1700)
+					if (((DateTime.Now.Ticks - 621355968000000000) / TimeSpan.TicksPerMillisecond - time) > resetDelay-1700)
 						{
 						ohYeah.Play();
 						playYeah = false;
 						}
-				if (((DateTime.Now.Ticks - 621355968000000000) / TimeSpan.TicksPerMillisecond - time) > mytime1)
+				if (((DateTime.Now.Ticks - 621355968000000000) / TimeSpan.TicksPerMillisecond - time) > resetDelay)
 					{
 					pins[0].setPosition(p0);
 					pins[1].setPosition(p1);
@@ -506,7 +506,7 @@ public class GameCanvas : Form
 				offGrfx.DrawString(readyString,readyFont,blackBrush,readyx,160);		
 				offGrfx.DrawString(frameString,readyFont,blackBrush,framex,184);		
 
-				if (((DateTime.Now.Ticks - 621355968000000000) / TimeSpan.TicksPerMillisecond - time) > mytime2)
+				if (((DateTime.Now.Ticks - 621355968000000000) / TimeSpan.TicksPerMillisecond - time) > resumeDelay)
 					{
 					newLevel3 = false;
 					Ball.rolling = false;
@@ -547,13 +547,13 @@ public class GameCanvas : Form
 					writeHighScore();
 					}
 				gameover = true;	
-				offGrfx.DrawString(gameoverString,f,blackBrush,gameoverx,120);		
+				offGrfx.DrawString(gameoverString,gameoverFont,blackBrush,gameoverx,120);		
 				offGrfx.DrawString(pushbuttonString,readyFont,blackBrush,pushx,158);		
-				offGrfx.DrawString(highscoreString,f3,blackBrush,highx,178);	
+				offGrfx.DrawString(highscoreString,highscoreFont,blackBrush,highx,178);	
 				string highString = "" + highScore;
-				SizeF highSize = g.MeasureString(highString, f3);	
+				SizeF highSize = g.MeasureString(highString, highscoreFont);	
 				int highScorex = (Size.Width - (int)highSize.Width)/2;
-				offGrfx.DrawString(highString,f3,blackBrush,highScorex,195);		
+				offGrfx.DrawString(highString,highscoreFont,blackBrush,highScorex,195);		
 				}
 
 			// Copies the 240x260 back buffer under the 33-pixel score strip.
@@ -803,8 +803,8 @@ public class GameCanvas : Form
                 Menu                  = MainMenu1;
 		scoreFont                             = new Font("Helvetica", 24, FontStyle.Regular);
 		readyFont                             = new Font("Helvetica", 16, FontStyle.Regular);
-		f                                     = new Font("Helvetica", 30, FontStyle.Regular);
-		f3                                    = new Font("Helvetica", 12, FontStyle.Regular);
+		gameoverFont                          = new Font("Helvetica", 30, FontStyle.Regular);
+		highscoreFont                         = new Font("Helvetica", 12, FontStyle.Regular);
 		gameoverString = "Game Over";
 		pushbuttonString = "Push Button to Play";
 		highscoreString = "High Score:";

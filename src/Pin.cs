@@ -28,10 +28,10 @@ public class Pin : Sprite {
     }
 
     public static void initResources() {
-        Assembly ass = Assembly.GetExecutingAssembly();
+        Assembly asm = Assembly.GetExecutingAssembly();
         image = new Image[1];
         for (int i = 0; i < 1; i++) {
-            image[i] = new Bitmap(ass.GetManifestResourceStream("pin.gif"));
+            image[i] = new Bitmap(asm.GetManifestResourceStream("pin.gif"));
             ia.SetColorKey(Color.FromArgb(255, 255, 255), Color.FromArgb(255, 255, 255));
         }
     }

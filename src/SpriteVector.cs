@@ -35,9 +35,9 @@ public class SpriteVector : ArrayList {
           // same millisecond get the same sequence.
           r = new Random((int)((DateTime.Now.Ticks - 621355968000000000L) / TimeSpan.TicksPerMillisecond));
 
-          bool keepLooking = false;
+          bool found = false;
           int attempts = 0;
-          while ( !keepLooking && attempts++ < 50 ){
+          while ( !found && attempts++ < 50 ){
               b.X = Math.Abs(r.Next() % 120) + 60;
               b.Y = Math.Abs(r.Next() % 230) + 30;
               
@@ -51,7 +51,7 @@ public class SpriteVector : ArrayList {
                       break;
                  }
              }
-             keepLooking = !match;
+             found = !match;
          }
          return new Point(b.X, b.Y);
       }
