@@ -560,7 +560,7 @@ public class GameCanvas : Form
 			g.DrawImage(offImage,new Rectangle(0,33,240,260),new Rectangle(0,0,240,260),GraphicsUnit.Pixel);
 			
 			//delays animation to keep sync
-			Thread.Sleep((int)Math.Max(0, next + 71 - Environment.TickCount));
+			Thread.Sleep(Math.Max(0, next + 71 - Environment.TickCount));
 			next = Environment.TickCount;
 			}
 	}
@@ -720,7 +720,6 @@ public class GameCanvas : Form
 		frames = new Label[13,3];
 		frameTotal = new Label[13];
 
-		int temp = 0;
 		// Same layout as ScorePanel, shifted 4 pixels right (x starts at 5).
 		int x = 5;
 		for (int i = 0; i < 10; i++)
@@ -735,7 +734,6 @@ public class GameCanvas : Form
 				frames[i,j].Size = new System.Drawing.Size(10,15);
 				frames[i,j].Text = "0";
 				Controls.Add(frames[i,j]);
-				temp++;
 				x += 11;
 				}
 			}

@@ -11,7 +11,6 @@ public class MyLabel : Control
 	protected override void OnPaint(PaintEventArgs e)
 	{
 		Graphics g = e.Graphics;
-		int width = 2;
 		int height = 7;
 		int offset = 4;//slide over to get text centered
 

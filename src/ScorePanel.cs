@@ -32,7 +32,6 @@ public class ScorePanel : Control
 		frames = new Label[13,3];
 		frameTotal = new Label[13];
 
-		int temp = 0;
 		int x = 1;
 		
 		// Each frame gets two 10-pixel boxes 11 pixels apart, so the twentieth box starts at x = 1
@@ -49,7 +48,6 @@ public class ScorePanel : Control
 				frames[i,j].Size = new Size(10,15);
 				frames[i,j].Text = "0";
 				Controls.Add(frames[i,j]);
-				temp++;
 				x += 11;
 				}
 			}

@@ -91,7 +91,7 @@ public class Sprite{
   
   public void setPosition(Point pos)
   {
-    position.Location = new Point(pos.X, pos.Y);
+    position.Location = pos;
     setCollision();
   }
   
@@ -163,7 +163,7 @@ public class Sprite{
     BitArray action = new BitArray(10);
     
     incFrame();
-    Point newXY = new Point(position.X, position.Y);
+    Point newXY = position.Location;
     newXY.Offset(velocity.X, velocity.Y);
     
     // A sprite fully past one edge reappears just outside the opposite edge.
@@ -182,7 +182,7 @@ public class Sprite{
       // bounce happened.
       if ( boundsAction == BA_BOUNCE ){
         bool bounced = false;
-        Point newV = new Point(velocity.X, velocity.Y);
+        Point newV = velocity;
         if ( newXY.X < bounds.X ){
           bounced = true;
           newXY.X = bounds.X;
@@ -214,11 +214,11 @@ public class Sprite{
         // BA_STOP, and any unlisted action, clamps inside bounds and zeroes both velocity axes
         // when either axis hits an edge.
         if ( newXY.X < bounds.X || newXY.X > bounds.X+bounds.Width - position.Width ){
-          newXY.X = (int)Math.Max(bounds.X, Math.Min(newXY.X, bounds.X+bounds.Width - position.Width));
+          newXY.X = Math.Max(bounds.X, Math.Min(newXY.X, bounds.X+bounds.Width - position.Width));
           Velocity = new Point(0, 0);
         }
         if ( newXY.Y < bounds.Y || newXY.Y > bounds.Y + bounds.Height - position.Height ){
-          newXY.Y = (int)Math.Max(bounds.Y, Math.Min(newXY.Y, bounds.Y+bounds.Height - position.Height));
+          newXY.Y = Math.Max(bounds.Y, Math.Min(newXY.Y, bounds.Y+bounds.Height - position.Height));
           Velocity = new Point(0, 0);
         }
       }

@@ -76,7 +76,7 @@ public class SpriteVector : ArrayList {
     public virtual void update() {
         for (int i = 0; i < Count; ) {
             Sprite s = (Sprite)this[i];
-            Rectangle rectTmp = new Rectangle(s.position.X, s.position.Y, s.position.Width, s.position.Height);
+            Rectangle rectTmp = s.position;
             BitArray action = s.update();
             if (action.Get(Sprite.SA_ADDSPRITE)) {
                 Sprite newSprite = s.addSprite(action);
